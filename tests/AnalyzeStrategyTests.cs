@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Runtime.InteropServices;
 using Xunit;
 
@@ -73,6 +74,12 @@ namespace IAnalyze.Tests
       strategy.SyncAnalyzeStrategy();
       Input(0, Red);
       Assert.Equal(new[] { "begin 10", "alarm 0 0", "alarm 0 2", "end 0", "begin 10", "alarm 0 0" }, log);
+    }
+
+    [Fact]
+    public void BeginsInARowCarryDistinctGroupIDs()
+    {
+      Assert.Equal(100, Enumerable.Range(0, 100).Select(i => new EventArgsAnalyzeBegin(0).GroupID).Distinct().Count());
     }
   }
 }
